@@ -18,7 +18,7 @@ public static class Program
     // GameManager's 21 price tags, ArgentinaGems … Floor5Gems
     static readonly FieldInfo[] PriceTags = typeof(GameManager).GetFields().Where(field => field.Name.EndsWith("Gems")).ToArray();
 
-    // The scene; the cube is its first renderer, the chunks' floor material its third once GameManager starts.
+    // The scene, its objects wired to GameManager as the game's scene wires them.
     public static GameManager BuildScene()
     {
         Cube_Controller cube = new GameObject("Cube").AddComponent<Cube_Controller>();

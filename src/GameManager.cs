@@ -126,7 +126,7 @@ namespace VacuumShaders.CurvedWorld
  
             HighScoreText.text = highScoreValue.ToString();
 
-            Renderer[] renderers = FindObjectsOfType(typeof(Renderer)) as Renderer[];
+            Renderer[] renderers = { cube.gameObject.GetComponent<Renderer>(), BackGround.GetComponent<Renderer>(), chunks[0].GetComponent<Renderer>() };
           
             
 

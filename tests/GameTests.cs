@@ -39,6 +39,8 @@ public class GameTests
     [Fact]
     public void StartRestoresSavedProgressAndLaysOutFiveChunks()
     {
+        // a renderer that the scene holds ahead of the cube keeps its own texture
+        Material gem = new GameObject("Gem").AddComponent<Renderer>().material = new Material { name = "Gem" };
         GameManager game = Start(("highScoreValue", 40), ("GemsStore", 100), ("id", 2), ("England", 1), ("Floorid", 3), ("Floor3", 1));
 
         Assert.Equal("40", game.HighScoreText.text);
@@ -46,6 +48,7 @@ public class GameTests
         Assert.Equal("England", Skin(game));
         Assert.Equal("Floor3", Floor(game));
         Assert.Equal("Mat3", Background(game));
+        Assert.Null(gem.mainTexture);
         Assert.False(game.EnglandGems.activeSelf);
         Assert.False(game.Floor3Gems.activeSelf);
         Assert.True(game.ArgentinaGems.activeSelf);
