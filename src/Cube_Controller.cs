@@ -14,9 +14,9 @@ namespace VacuumShaders.CurvedWorld
         private void Start()
         {
             x = PlayerPrefs.GetInt("GemsStore");
-            Gems.text = string.Empty + x.ToString();
-            Gems2.text = string.Empty + x.ToString();
-            Gems3.text = string.Empty + x.ToString();
+            Gems.text = x.ToString();
+            Gems2.text = x.ToString();
+            Gems3.text = x.ToString();
         }
     }
 }

@@ -342,9 +342,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("id", id);
                     cube.x = StoreValue - 20;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
                 else if (PlayerPrefs.GetInt("Argentina") == 1)
                 {
@@ -373,9 +373,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 35;
                     EnglandGems.SetActive(false);
                     PlayerPrefs.SetInt("GemsStore", cube.x);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("England") == 1)
@@ -404,9 +404,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     GermanyGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Germany") == 1)
@@ -434,9 +434,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 55;
                     ItalyGems.SetActive(false);
                     PlayerPrefs.SetInt("GemsStore", cube.x);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Italy") == 1)
@@ -467,9 +467,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     SpainGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Spain") == 1)
@@ -501,9 +501,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 65;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     RussiaGems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Russia") == 1)
@@ -533,9 +533,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     AustraliaGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Aus") == 1)
@@ -564,9 +564,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     DenmarkGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Den") == 1)
@@ -596,9 +596,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     FranceGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("France") == 1)
@@ -628,9 +628,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 85;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     JapanGems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Japan") == 1)
@@ -661,9 +661,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     KoreaGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Korea") == 1)
@@ -692,9 +692,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 95;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     MexicoGems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Mexico") == 1)
@@ -725,9 +725,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     NetherlandsGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Netherlands") == 1)
@@ -757,9 +757,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 105;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     PortugalGems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Portugal") == 1)
@@ -790,9 +790,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     SaudiaGems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Saudia") == 1)
@@ -822,9 +822,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 115;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     USAGems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
 
 
                 }
@@ -870,9 +870,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 20;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     FloorGems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
                 else if (PlayerPrefs.GetInt("Floor1") == 1)
                 {
@@ -899,9 +899,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 35;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     Floor2Gems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Floor2") == 1)
@@ -931,9 +931,9 @@ namespace VacuumShaders.CurvedWorld
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     Floor3Gems.SetActive(false);
 
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Floor3") == 1)
@@ -962,9 +962,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 55;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     Floor4Gems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Floor4") == 1)
@@ -994,9 +994,9 @@ namespace VacuumShaders.CurvedWorld
                     cube.x = StoreValue - 60;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
                     Floor5Gems.SetActive(false);
-                    cube.Gems.text = string.Empty + cube.x.ToString();
-                    cube.Gems2.text = string.Empty + cube.x.ToString();
-                    cube.Gems3.text = string.Empty + cube.x.ToString();
+                    cube.Gems.text = cube.x.ToString();
+                    cube.Gems2.text = cube.x.ToString();
+                    cube.Gems3.text = cube.x.ToString();
                 }
 
                 else if (PlayerPrefs.GetInt("Floor5") == 1)
