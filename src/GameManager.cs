@@ -852,7 +852,7 @@ namespace VacuumShaders.CurvedWorld
 
                 PlayerPrefs.SetInt("Floorid", floorid);
                 listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                rend.material = Mat[0];
+                rend.material = Mat[floorid];
 
             }
 
@@ -865,7 +865,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floor1", 1);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[1];
+                    rend.material = Mat[floorid];
                     PlayerPrefs.SetInt("Floorid", floorid);
                     cube.x = StoreValue - 20;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
@@ -878,7 +878,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floorid", floorid);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[1];
+                    rend.material = Mat[floorid];
                 }
                 else if (StoreValue < 20)
                 {
@@ -894,7 +894,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floor2", 1);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[2];
+                    rend.material = Mat[floorid];
                     PlayerPrefs.SetInt("Floorid", floorid);
                     cube.x = StoreValue - 35;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
@@ -908,7 +908,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floorid", floorid);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[2];
+                    rend.material = Mat[floorid];
                 }
 
                 else if (StoreValue < 35)
@@ -925,7 +925,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floor3", 1);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[3];
+                    rend.material = Mat[floorid];
                     PlayerPrefs.SetInt("Floorid", floorid);
                     cube.x = StoreValue - 40;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
@@ -940,7 +940,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floorid", floorid);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[3];
+                    rend.material = Mat[floorid];
                 }
 
                 else if (StoreValue < 40)
@@ -957,7 +957,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floor4", 1);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[4];
+                    rend.material = Mat[floorid];
                     PlayerPrefs.SetInt("Floorid", floorid);
                     cube.x = StoreValue - 55;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
@@ -971,7 +971,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floorid", floorid);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[4];
+                    rend.material = Mat[floorid];
                 }
 
                 else if (StoreValue < 55)
@@ -989,7 +989,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floor5", 1);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[5];
+                    rend.material = Mat[floorid];
                     PlayerPrefs.SetInt("Floorid", floorid);
                     cube.x = StoreValue - 60;
                     PlayerPrefs.SetInt("GemsStore", cube.x);
@@ -1003,7 +1003,7 @@ namespace VacuumShaders.CurvedWorld
                 {
                     PlayerPrefs.SetInt("Floorid", floorid);
                     listMaterials.ElementAt(2).mainTexture = FloorTextures[floorid];
-                    rend.material = Mat[5];
+                    rend.material = Mat[floorid];
                 }
 
                 else if (StoreValue < 60)
