@@ -39,13 +39,9 @@ namespace UnityEngine
             return SceneManager.Components().OfType<T>().FirstOrDefault();
         }
 
-        // An array of the element type asked for, as Unity gives it.
         public static Object[] FindObjectsOfType(Type type)
         {
-            Component[] found = SceneManager.Components().Where(type.IsInstanceOfType).ToArray();
-            Object[] objects = (Object[])Array.CreateInstance(type, found.Length);
-            found.CopyTo(objects, 0);
-            return objects;
+            return SceneManager.Components().Where(type.IsInstanceOfType).ToArray();
         }
     }
 
